@@ -8,6 +8,7 @@ using RestfulClient;
 using System.IO;
 using Dicom;
 using System.Globalization;
+using System.Linq;
 using NortaLix.Uplpad.Service;
 using NortaLix.Uplpad.POCO;
 
@@ -95,7 +96,7 @@ namespace NortaLix
 
         private void browserPacs_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-           
+            RenderPacsScpStudies();
 
         }
 
@@ -152,7 +153,7 @@ namespace NortaLix
                     // share a single study and series.
                     Dicom.DicomUID seriesUid = JpegToDicom.BitmapToDicom.GenerateUid();
 
-                    int len = dircs.Length;
+                    int len = dircs.Count(d => !string.IsNullOrWhiteSpace(d));
                     int instanceNumber = 1;
                     foreach (string dirname in dircs)
                     {
@@ -181,8 +182,8 @@ namespace NortaLix
                         baseInfo.Modality = "Printer";
                         baseInfo.NumberOfStudyRelatedInstances = "";
                         baseInfo.NumberOfStudyRelatedSeries = "1";
-                        // len counts every split piece, including empty or missing ones; for
-                        // "a.jpg;b.jpg;" it is 3 though at most 2 images are written.
+                        // len counts the non-empty names, including those whose file is missing;
+                        // for "a.jpg;b.jpg;" it is 2.
                         baseInfo.NumberOfSeriesRelatedInstances = len.ToString(CultureInfo.InvariantCulture);
                         baseInfo.PatientOrientation = "NA";
                         baseInfo.ImageLaterality = "NA";
@@ -277,6 +278,7 @@ namespace NortaLix
 
         private void browserPrint_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
+            RenderPrintStationStudies();
         }
     }
 }
