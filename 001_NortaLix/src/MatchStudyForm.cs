@@ -153,7 +153,7 @@ namespace NortaLix
                     // share a single study and series.
                     Dicom.DicomUID seriesUid = JpegToDicom.BitmapToDicom.GenerateUid();
 
-                    int len = dircs.Count(d => !string.IsNullOrWhiteSpace(d));
+                    int len = dircs.Count(d => !string.IsNullOrWhiteSpace(d) && File.Exists(Environment.CurrentDirectory + "/dicomdata/printscp/images/" + d));
                     int instanceNumber = 1;
                     foreach (string dirname in dircs)
                     {
@@ -182,7 +182,7 @@ namespace NortaLix
                         baseInfo.Modality = "Printer";
                         baseInfo.NumberOfStudyRelatedInstances = "";
                         baseInfo.NumberOfStudyRelatedSeries = "1";
-                        // len counts the non-empty names, including those whose file is missing;
+                        // len counts the non-empty names whose file exists, the images written here;
                         // for "a.jpg;b.jpg;" it is 2.
                         baseInfo.NumberOfSeriesRelatedInstances = len.ToString(CultureInfo.InvariantCulture);
                         baseInfo.PatientOrientation = "NA";
