@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds the solution and runs the tests under Xvfb and Mono, with the consultation server
-# stand-in listening on 127.0.0.1:8090, where 001_NortaLix/App.config points.
+# stand-in listening on 127.0.0.1:8090, where NortaLix/App.config points.
 set -eu
 cd "$(dirname "$0")/.."
 python3 stubs/consultation_server.py 8090 &
