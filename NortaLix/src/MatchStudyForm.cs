@@ -24,13 +24,13 @@ namespace NortaLix
             InitializeComponent();
 
 
-            string pagePatch = Environment.CurrentDirectory + "/resources/h/pacs_received.htm";
-            pagePatch = pagePatch.Replace("%20", " "); //这句话是因为路径中部分含有%20导致异常inno
-            browserPacs.Navigate(pagePatch);
+            string pagePath = Environment.CurrentDirectory + "/resources/h/pacs_received.htm";
+            pagePath = pagePath.Replace("%20", " "); //这句话是因为路径中部分含有%20导致异常inno
+            browserPacs.Navigate(pagePath);
 
-            pagePatch = Environment.CurrentDirectory + "/resources/h/print_received.htm";
-            pagePatch = pagePatch.Replace("%20", " "); //这句话是因为路径中部分含有%20导致异常inno
-            browserPrint.Navigate(pagePatch);
+            pagePath = Environment.CurrentDirectory + "/resources/h/print_received.htm";
+            pagePath = pagePath.Replace("%20", " "); //这句话是因为路径中部分含有%20导致异常inno
+            browserPrint.Navigate(pagePath);
 
 
             lblHuiZhenId.Text = huizhenId;
@@ -142,23 +142,23 @@ namespace NortaLix
 
                     // The millisecond timestamp gives each save its own temp folder, so converted
                     // files from different saves never mix.
-                    string tmpPath_ = Environment.CurrentDirectory + "/tmp/" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
-                    Directory.CreateDirectory(tmpPath_);
+                    string tmpPath = Environment.CurrentDirectory + "/tmp/" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
+                    Directory.CreateDirectory(tmpPath);
                     string t = DateTime.Now.ToString("yyMMddHHmmss");
 
-                    string[] dircs = printValues.Split(';');
+                    string[] imageNames = printValues.Split(';');
 
 
                     // One UID serves as both the study and the series UID, so all converted images
                     // share a single study and series.
                     Dicom.DicomUID seriesUid = JpegToDicom.BitmapToDicom.GenerateUid();
 
-                    int len = dircs.Count(d => !string.IsNullOrWhiteSpace(d) && File.Exists(Environment.CurrentDirectory + "/dicomdata/printscp/images/" + d));
+                    int len = imageNames.Count(d => !string.IsNullOrWhiteSpace(d) && File.Exists(Environment.CurrentDirectory + "/dicomdata/printscp/images/" + d));
                     int instanceNumber = 1;
-                    foreach (string dirname in dircs)
+                    foreach (string imageName in imageNames)
                     {
-                        if (string.IsNullOrWhiteSpace(dirname)) continue;
-                        string path = Environment.CurrentDirectory + "/dicomdata/printscp/images/" + dirname;
+                        if (string.IsNullOrWhiteSpace(imageName)) continue;
+                        string path = Environment.CurrentDirectory + "/dicomdata/printscp/images/" + imageName;
 
                         // Names whose image file is missing are skipped, but instanceNumber is not
                         // advanced for them.
@@ -192,16 +192,15 @@ namespace NortaLix
                         baseInfo.SOPInstanceUID = instanceUid.UID;
                         baseInfo.SOPClassUID = Dicom.DicomUID.UltrasoundImageStorage.UID;
                         baseInfo.InstanceNumber = instanceNumber.ToString(CultureInfo.InvariantCulture);
-                        JpegToDicom.PatientInfo info = baseInfo;
-                        DicomFile file = JpegToDicom.BitmapToDicom.ImportImage(path, info);
+                        DicomFile file = JpegToDicom.BitmapToDicom.ImportImage(path, baseInfo);
                         // Each file is named after its SOP instance UID, which keeps names unique
                         // inside the folder.
-                        file.Save(tmpPath_ + "/" + instanceUid.UID + ".dcm");
+                        file.Save(tmpPath + "/" + instanceUid.UID + ".dcm");
                         instanceNumber++;
                     }
 
 
-                    dicomDirPathList.Add(tmpPath_);
+                    dicomDirPathList.Add(tmpPath);
                     break;
                 default:
                     break;
